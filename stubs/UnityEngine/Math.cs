@@ -10,7 +10,6 @@ namespace UnityEngine
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 		public Vector3 normalized { get { return From(N.Vector3.Normalize(Num)); } }
