@@ -61,15 +61,13 @@ public class OtherScripts : MonoBehaviour {
 		etplayer=(ETPlayer)FindObjectOfType(typeof(ETPlayer)) as ETPlayer;
 		aixs=(AeroplaneUserControl4Axis)FindObjectOfType(typeof(AeroplaneUserControl4Axis)) as AeroplaneUserControl4Axis;
 		otherFlag=true;
-		firstshowflag=false;
+		// Every level shows its own opening briefing once, on the first frames.
+		firstshowflag=true;
 		// Cleared here and only set again in Update after a destroyed target on level 0.
 		GlovalScripts.gloval_levelTargetOk=false;
-		// Only level 0 sets firstshowflag, so levels 1 to 9 never show their own opening briefing
-		// text.
 		if(GlovalScripts.Gv_LevelNum==0)
 		{
 			lvSuccessflag=true;
-			firstshowflag=true;
 		    r1.gameObject.SetActive(true);
 			// Level 0 counts three rings and an oil tanker as four targets, each step revealing
 			// the next one in Update.

@@ -97,6 +97,12 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void LevelOtherThanZeroShowsItsOwnBriefing()
+	{
+		Assert.Equal("navigate and eliminate all naval and air enemies in the scene within the allotted time limit 20", Start(3).otherLabel.text);
+	}
+
+	[Fact]
 	public void ClimbHintShowsOnLevelZeroUntilSpeedReachesPointTwo()
 	{
 		OtherScripts level = Start(0);
