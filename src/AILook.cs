@@ -42,12 +42,12 @@ public class AILook : MonoBehaviour
 				target = null;
 		}
 		else {
+			// Scanning later tags can replace a target from an earlier tag only if it is
+			// closer.
+			float dis = int.MaxValue;
 			for(int i = 0; i < TargetTag.Length; i++){
 				if(GameObject.FindGameObjectsWithTag(TargetTag[i]).Length > 0){
 					GameObject[] attackTargets = GameObject.FindGameObjectsWithTag(TargetTag[i]);
-					// Scanning later tags can replace a target from an earlier tag only if it is
-					// closer.
-					float dis = int.MaxValue;
 					for(int j = 0; j < attackTargets.Length; j++){
 						float tempDis = Vector3.Distance(attackTargets[j].transform.position, transform.position);
 						if(dis > tempDis){

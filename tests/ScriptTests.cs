@@ -71,6 +71,16 @@ public class ScriptTests
 	}
 
 	[Fact]
+	public void AITurnsToTheNearestTargetOfAllItsTags()
+	{
+		AILook look = Gunner("Enemy", "Boss");
+		Place("enemy", "Enemy", 10f, 0f, 0f);
+		Place("boss", "Boss", 0f, 0f, 100f);
+		Run(1.5f);
+		Assert.True(look.transform.forward.x > 0.9f);
+	}
+
+	[Fact]
 	public void BulletSpeedsUpToItsMaximumAndIsGoneAfterItsLifetime()
 	{
 		bulletMoveJs bullet = new GameObject("bullet").AddComponent<bulletMoveJs>();
