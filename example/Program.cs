@@ -67,7 +67,7 @@ public static class Program
 		while (level.LevelTargetCount > 0)
 		{
 			Console.WriteLine("target destroyed");
-			GlovalScripts.Denstorny_flag = true;
+			GlovalScripts.Denstorny_flag++;
 			Play(3f);
 		}
 		Play(2f);

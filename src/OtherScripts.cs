@@ -178,9 +178,9 @@ public class OtherScripts : MonoBehaviour {
 				textChangeFlag=true;
 				ringTonguaFlag=false;
 		}
-		// The shared death flag is consumed here and reset, so one kill per frame is counted; two
-		// kills raising it in the same frame count as one.
-		if(GlovalScripts.Denstorny_flag)//敌人死亡标记
+		// The shared death count is taken down by one kill per frame, so kills in the same frame
+		// all count.
+		if(GlovalScripts.Denstorny_flag>0)//敌人死亡标记
 		{
 				
 			LevelTargetCount=LevelTargetCount-1;
@@ -192,7 +192,7 @@ public class OtherScripts : MonoBehaviour {
 				textChangeFlag=true;
 				ringTonguaFlag=false;
 			}
-			GlovalScripts.Denstorny_flag=false;
+			GlovalScripts.Denstorny_flag--;
 			// Success triggers only on exactly zero; if the count goes below zero,
 			// levelsSuccesfalg is never set.
 			if(LevelTargetCount==0)

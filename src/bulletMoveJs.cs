@@ -27,7 +27,6 @@ public class bulletMoveJs : MonoBehaviour {
 			speed = speed + speedMulti;
 		}
 		
-		// Speed is per frame, not scaled by deltaTime, so distance depends on frame rate.
-		transform.Translate(transform.forward * speed, Space.World);
+		transform.Translate(transform.forward * speed * Time.deltaTime, Space.World);
 	}
 }

@@ -22,7 +22,7 @@ public class smallBoat : MonoBehaviour
 		b-=Time.deltaTime;
 		if (b>0)
 		{
-		transform.Translate(transform.forward*-10*Time.deltaTime);
+		transform.Translate(transform.forward*-10*Time.deltaTime,Space.World);
 		}
 		else if (b<0)
 		{

@@ -16,7 +16,8 @@ public class LevelTests
 	static OtherScripts Build(int levelNum)
 	{
 		Engine.Reset();
-		GlovalScripts.Denstorny_flag = GlovalScripts.Levelsuccesflag = GlovalScripts.landingBoxFlag = false;
+		GlovalScripts.Denstorny_flag = 0;
+		GlovalScripts.Levelsuccesflag = GlovalScripts.landingBoxFlag = false;
 		GlovalScripts.timeBBfalg = GlovalScripts.timebombflag = GlovalScripts.soundBool = true;
 		return Program.BuildLevel(levelNum);
 	}
@@ -32,7 +33,7 @@ public class LevelTests
 	{
 		for (int i = 0; i < count; i++)
 		{
-			GlovalScripts.Denstorny_flag = true;
+			GlovalScripts.Denstorny_flag++;
 			Run(0.02f);
 		}
 	}
@@ -120,7 +121,10 @@ public class LevelTests
 	public void WinningShowsParkingAndLandingTextAndBlinksChangRukPlane()
 	{
 		OtherScripts level = Start(1);
-		Kill(3);
+		Kill(1);
+		// Two enemies destroyed in the same frame both count.
+		GlovalScripts.Denstorny_flag += 2;
+		Run(0.04f);
 		Assert.False(level.parkking_up.activeInHierarchy);
 		Kill(1);
 		Assert.True(level.parkking_up.activeInHierarchy && level.parkking_down.activeInHierarchy && level.ChangRukPlane.activeInHierarchy);

@@ -89,7 +89,7 @@ public class ScriptTests
 		bullet.speedMax = 3000f;
 		bullet.lifetime = 0.2f;
 		Run(0.06f);
-		Assert.Equal(8000f, bullet.transform.position.z);
+		Assert.Equal(160f, bullet.transform.position.z, 3);
 		Run(0.2f);
 		Assert.False(bullet);
 	}
@@ -264,12 +264,18 @@ public class ScriptTests
 		GameObject boat = new GameObject("boat");
 		boat.AddComponent<Rigidbody>().useGravity = false;
 		boat.AddComponent<smallBoat>();
+		GameObject turned = new GameObject("turned");
+		turned.AddComponent<Rigidbody>().useGravity = false;
+		turned.transform.eulerAngles = new Vector3(0f, 90f, 0f);
+		turned.AddComponent<smallBoat>();
 		GameObject btPos = Place("btPos", "Untagged", 1f, 2f, 3f);
 		btPos.transform.eulerAngles = new Vector3(0f, 90f, 0f);
 		smallboatPos marker = new GameObject("marker").AddComponent<smallboatPos>();
 		marker.btPos = btPos;
 		Run(0.5f);
 		Assert.Equal(-5f, boat.transform.position.z, 3);
+		Assert.Equal(-5f, turned.transform.position.x, 3);
+		Assert.Equal(0f, turned.transform.position.z, 3);
 		Assert.Equal(0f, boat.transform.position.y);
 		Assert.Equal(btPos.transform.position, marker.transform.position);
 		Assert.Equal(btPos.transform.forward, marker.transform.forward);
