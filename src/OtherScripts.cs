@@ -58,8 +58,8 @@ public class OtherScripts : MonoBehaviour {
 	void Start () {
 		// Reset shared flags on scene start so state from a previous level does not carry over.
 		GlovalScripts.show_label_flag=false;
-		etplayer=(ETPlayer)FindObjectOfType(typeof(ETPlayer)) as ETPlayer;
-		aixs=(AeroplaneUserControl4Axis)FindObjectOfType(typeof(AeroplaneUserControl4Axis)) as AeroplaneUserControl4Axis;
+		etplayer=FindObjectOfType(typeof(ETPlayer)) as ETPlayer;
+		aixs=FindObjectOfType(typeof(AeroplaneUserControl4Axis)) as AeroplaneUserControl4Axis;
 		otherFlag=true;
 		// Every level shows its own opening briefing once, on the first frames.
 		firstshowflag=true;

@@ -56,12 +56,12 @@ public class surfrizebillet : MonoBehaviour
 	
 	public void Active(){
 
-		if ((worl==0))
+		if (worl==0)
 		{
 			GameObject obj1 = (GameObject) Instantiate(waterpart, transform.position, Quaternion.identity);
 			Destroy(obj1,LifeTimeEffect);
 		}
-		if ((worl==1))
+		if (worl==1)
 		{
 			GameObject obj2 = (GameObject) Instantiate(landpart, transform.position, Quaternion.identity);
 			Destroy(obj2,LifeTimeEffect);	
@@ -90,19 +90,18 @@ public class surfrizebillet : MonoBehaviour
 	void ExplosionDamage()
 	{
 		//a list of the game objects affected by the explosion's sphere
-		float radius = ExplosionRadius;
-		Collider[] colliders = Physics.OverlapSphere(transform.position, radius);
+		Collider[] colliders = Physics.OverlapSphere(transform.position, ExplosionRadius);
 		
 		//iterate through them and apply damage or any application-specific method
 		foreach (Collider hit in colliders){
 			if (!hit) continue;
 			
-			if (hit.gameObject.GetComponent<DamageManager>() && hit.gameObject.GetComponent<DamageManager>()){
+			if (hit.gameObject.GetComponent<DamageManager>()){
 
 			}
 			
 			// Pushes every rigidbody within radius, with an upward modifier of 3.
-			if (hit.rigidbody)hit.rigidbody.AddExplosionForce(ExplosionForce, transform.position, radius, 3f);
+			if (hit.rigidbody)hit.rigidbody.AddExplosionForce(ExplosionForce, transform.position, ExplosionRadius, 3f);
 		}
 	}
 	

@@ -14,7 +14,7 @@ public class weelOpen : MonoBehaviour
 	{
 	
 		// Uses the first LandingGear found in the scene.
-		landgear=     (LandingGear)FindObjectOfType(typeof(LandingGear)) as LandingGear;
+		landgear=FindObjectOfType(typeof(LandingGear)) as LandingGear;
 	
 	}
 	
