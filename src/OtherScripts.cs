@@ -9,14 +9,14 @@ public class OtherScripts : MonoBehaviour {
 	
 	public GameObject TimeBomb;
 	public bool ringTonguaFlag=false;
-	private int a;
+	private int blinkShade;
 	public GameObject rain;
 	private ETPlayer etplayer;
 	private AeroplaneUserControl4Axis aixs;
 	public float LevelTargetCount;
 	public Transform creatPos;
 	public Transform ourPlane;
-	private float aTime=0.7f;
+	private float blinkTime=0.7f;
 	private float lvshowtime=2f;
 	public bool textChangeFlag=false;
 	public float firstOthershowtime=10f;
@@ -454,23 +454,23 @@ public class OtherScripts : MonoBehaviour {
 		if(levelsSuccesfalg)
 		{
 			ChangRukPlane.gameObject.SetActive(true);
-			aTime-=Time.deltaTime;
+			blinkTime-=Time.deltaTime;
 			
-			if(aTime<0)
+			if(blinkTime<0)
 			{
-				if(a==0)
+				if(blinkShade==0)
 				{
-					aTime=0.7f;
-					a=1;
+					blinkTime=0.7f;
+					blinkShade=1;
 				}
 				else
 				{
-					aTime=0.7f;
-					a=0;
+					blinkTime=0.7f;
+					blinkShade=0;
 				}
 			}
-			// a is 0 or 1, so the colour is always pure black or pure white.
-			ChangRuckMaterial.color=new Color(a,a,a);
+			// blinkShade is 0 or 1, so the colour is always pure black or pure white.
+			ChangRuckMaterial.color=new Color(blinkShade,blinkShade,blinkShade);
 			
 		}
 		
