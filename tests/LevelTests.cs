@@ -3,7 +3,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs 1-4: OtherScripts in the level scene that the example builds.
+// OtherScripts in the level scene that the example builds.
 public class LevelTests
 {
 	// Fixed frames of 0.02 s, as the engine steps them.

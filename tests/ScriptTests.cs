@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 5-15: each script in a small scene, run by the engine's frame steps.
+// Each script in a small scene, run by the engine's frame steps.
 public class ScriptTests
 {
 	public ScriptTests()
